@@ -59,7 +59,7 @@ namespace BraviVia
             MouseDown += (s, e) => { if (e.ChangedButton == MouseButton.Left) DragMove(); };
             btnClose.Click += (s, _) => Close();
             help.Click += (s, _) => viewHelp();
-            inst.Click += new RoutedEventHandler(inst_Click);
+            inst.Click += inst_Click;
         }
 
         bool ensureNoMax()
@@ -206,9 +206,8 @@ namespace BraviVia
                         results.Add(ver);
                     }
                 }
-                var vers = results.ToArray();
-                if (vers.Length > 0)
-                    MessageBox.Show("以下 3ds Max 权限提升完毕:\n" + string.Join(", ", vers), "PELROBEX", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                if (results.Count > 0)
+                    MessageBox.Show("以下 3ds Max 权限提升完毕:\n" + string.Join(", ", results), "PELROBEX", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 else
                     MessageBox.Show("未找到 3dsMax 安装路径！", "PELROBEX", MessageBoxButton.OK, MessageBoxImage.Error);
             }catch(Exception ex)
